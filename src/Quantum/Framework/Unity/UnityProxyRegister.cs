@@ -13,6 +13,7 @@ namespace Quantum.Framework.Unity
             // Scoped, so each scope gets its own container wrapping that scope's provider rather
             // than the root provider.
             services.AddScoped<IUnityContainer, ProxyUnityContainer>();
+            services.AddScoped<IWorkContext, WorkContext>();
         }
     }
 }

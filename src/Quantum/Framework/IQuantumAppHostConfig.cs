@@ -1,0 +1,9 @@
+namespace Quantum.Framework
+{
+    /// <summary>
+    /// The application host's configuration, handed to each service register.
+    /// </summary>
+    public interface IQuantumAppHostConfig
+    {
+    }
+}
