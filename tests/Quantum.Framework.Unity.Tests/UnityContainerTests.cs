@@ -1,7 +1,6 @@
 using System;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
-using Quantum.Framework.Unity;
 using Unity;
 using Xunit;
 
